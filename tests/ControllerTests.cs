@@ -79,3 +79,50 @@ public class ControllerTests : SceneTest
 		Assert.Equal(new Vector2(1f, 0f), controller.axisLeft);
 	}
 }
+
+public class PauseTests : SceneTest
+{
+	[Fact]
+	public void StartPausesAndResumesAndLRXWhilePausedReturnsToTitle()
+	{
+		BustersGameManager gameManager = MakeGameManager();
+		gameManager.audioPlayerMusic.Play();
+		gameManager.newDefeats = 2;
+		ElrilioController controller = Activate(Make<ElrilioController>());
+		Activate(Make<ElrilioControllerLayerPSP2>()).controller = controller;
+		CharacterPauseManager pauseManager = Make<CharacterPauseManager>();
+		pauseManager.elrilioController = controller;
+		Activate(pauseManager);
+		Time.timeScale = 0.5f;
+
+		void Press(params KeyCode[] buttons)
+		{
+			foreach (KeyCode button in buttons)
+			{
+				Input.PressKey(button);
+			}
+			EngineHost.RunFrame(0.1f);
+			foreach (KeyCode button in buttons)
+			{
+				Input.ReleaseKey(button);
+			}
+		}
+
+		Press(KeyCode.JoystickButton4, KeyCode.JoystickButton5, KeyCode.JoystickButton3);
+		Assert.Null(gameManager.nextRoomToLoad);
+		Press(KeyCode.JoystickButton7);
+		Assert.True(gameManager.paused);
+		Assert.Equal(0f, Time.timeScale);
+		Press(KeyCode.JoystickButton7);
+		Assert.False(gameManager.paused);
+		Assert.Equal(0.5f, Time.timeScale);
+
+		Press(KeyCode.JoystickButton7);
+		Press(KeyCode.JoystickButton4, KeyCode.JoystickButton5, KeyCode.JoystickButton3);
+		Assert.False(gameManager.paused || gameManager.audioPlayerMusic.isPlaying);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Equal("Title", gameManager.nextRoomToLoad);
+		Assert.Equal(0, gameManager.newDefeats);
+		Assert.Equal("RoomLoader", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+	}
+}
