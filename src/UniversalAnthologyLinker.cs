@@ -138,7 +138,7 @@ public class UniversalAnthologyLinker : MonoBehaviour
         cypherInstructionAIOS = new int[] { -2, -8, 2, 3, -11 };
         cypherInstructionBIOS = new int[] { 8, 4, -6, 1, -3 };
         cypherInstructionASWITCH = new int[] { 12, 9, 16, -5, -13 };
-        cypherInstructionASWITCH = new int[] { 16, 5, -7, -10, -3 };
+        cypherInstructionBSWITCH = new int[] { 16, 5, -7, -10, -3 };
         cypherInstructionAVITA = new int[] { 2, 5, -3, -9, 11 };
         cypherInstructionBVITA = new int[] { 4, -7, 5, -11, 4 };
         cypherInstructionAWIIU = new int[] { 6, 7, 9, 11, -8 };
@@ -884,16 +884,14 @@ public class UniversalAnthologyLinker : MonoBehaviour
         }
         else if (gameIDReturnValue == 4) //Android (GB2)
         {
-            // IDs 1, 4, 16, 19 and 20 all read and write slot 1. Once any one of them unlocks, the
-            // others report "already linked" and show no new content.
-            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[1])
+            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[4])
             {
                 textUnlockContentMessage.text = "This Silver Falls title has already been Linked. The content is already unlocked.";
             }
             else
             {
                 gameManager.PlaySound(2);
-                AttemptUnlockLinkContent(1);
+                AttemptUnlockLinkContent(4);
                 textUnlockContentMessage.text = "Content Unlocked! \n Rominic Rodriguez is now available in Frontier Hunters!";
             }
         }
@@ -1026,14 +1024,14 @@ public class UniversalAnthologyLinker : MonoBehaviour
         }
         else if (gameIDReturnValue == 16) //Deadly Shadows (CTC)
         {
-            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[1])
+            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[16])
             {
                 textUnlockContentMessage.text = "This Silver Falls title has already been Linked. The content is already unlocked.";
             }
             else
             {
                 gameManager.PlaySound(2);
-                AttemptUnlockLinkContent(1);
+                AttemptUnlockLinkContent(16);
                 textUnlockContentMessage.text = "Content Unlocked! \n Wood Wheeler are now available in Frontier Hunters!";
             }
         }
@@ -1061,27 +1059,27 @@ public class UniversalAnthologyLinker : MonoBehaviour
         }
         else if (gameIDReturnValue == 19) //Lucid Nightmare (LN)
         {
-            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[1])
+            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[19])
             {
                 textUnlockContentMessage.text = "This Silver Falls title has already been Linked. The content is already unlocked.";
             }
             else
             {
                 gameManager.PlaySound(2);
-                AttemptUnlockLinkContent(1);
+                AttemptUnlockLinkContent(19);
                 textUnlockContentMessage.text = "Content Unlocked! \n Falcon Allerdyce is now available in Frontier Hunters!";
             }
         }
         else if (gameIDReturnValue == 20) //Diamond Island (GB64)
         {
-            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[1])
+            if (gameManager.saveDataCurrent.codeLinkContentUnlocked[20])
             {
                 textUnlockContentMessage.text = "This Silver Falls title has already been Linked. The content is already unlocked.";
             }
             else
             {
                 gameManager.PlaySound(2);
-                AttemptUnlockLinkContent(1);
+                AttemptUnlockLinkContent(20);
                 textUnlockContentMessage.text = "Content Unlocked! \n Balthazar Redlock now available in Frontier Hunters!";
             }
         }
@@ -1163,8 +1161,7 @@ public class UniversalAnthologyLinker : MonoBehaviour
             }
             else
             {
-                // Unlike the other unlocking branches, this one plays no sound. IDs 31 and 32
-                // behave the same way.
+                gameManager.PlaySound(2);
                 AttemptUnlockLinkContent(27);
                 textUnlockContentMessage.text = "Content Unlocked! \n Atticus Longdraw is now available in Frontier Fighters mode!";
             }
@@ -1210,6 +1207,7 @@ public class UniversalAnthologyLinker : MonoBehaviour
             }
             else
             {
+                gameManager.PlaySound(2);
                 AttemptUnlockLinkContent(31);
                 textUnlockContentMessage.text = "Content Unlocked! \n Helen Sparta is now available in Frontier Fighters mode!";
             }
@@ -1222,6 +1220,7 @@ public class UniversalAnthologyLinker : MonoBehaviour
             }
             else
             {
+                gameManager.PlaySound(2);
                 AttemptUnlockLinkContent(32);
                 textUnlockContentMessage.text = "Content Unlocked! \n Karn Delance is now available in Frontier Fighters mode!";
             }
