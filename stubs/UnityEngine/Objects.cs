@@ -109,6 +109,14 @@ namespace UnityEngine
 
 		public Transform transform { get; }
 
+		/// <summary>
+		/// The first active object of that name, in creation order.
+		/// </summary>
+		public static GameObject Find(string name)
+		{
+			return EngineHost.objects.Find(gameObject => gameObject.name == name && gameObject.activeInHierarchy);
+		}
+
 		public bool activeSelf
 		{
 			get { return active; }
