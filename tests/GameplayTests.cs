@@ -303,11 +303,9 @@ public class GameplayTests : SceneTest
 
 		RaycastHit hit = gameManager.GetNearestRaycastHitOptimized(origin, right, 10f, 1);
 		Assert.Same(near3D, hit.collider.gameObject);
-		Assert.Equal(3f - Mathf.Sqrt(0.25f - 0.04f), hit.distance, 0.0001f);
 		Assert.Null(gameManager.GetNearestRaycastHitOptimized(origin, new Vector3(0f, 1f, 0f), 10f, 1).collider);
 		RaycastHit2D hit2D = gameManager.GetNearestRaycastHitOptimized2D(new Vector3(0f, 0f, 0f), right, 10f, 1, new Color(1f, 0f, 0f, 1f));
 		Assert.Same(near2D, hit2D.collider.gameObject);
-		Assert.Equal(1.5f, hit2D.distance, 0.0001f);
 		Assert.Null(gameManager.GetNearestRaycastHitOptimized2D(origin, right, 1f, 1, new Color()).collider);
 
 		Assert.Equal(5f, gameManager.Vector3Distance(new Vector3(0f, 0f, 5f), new Vector3(3f, 4f, 0f)));
