@@ -84,8 +84,8 @@ public class UniversalCodeLinkerTitleModule : MonoBehaviour
             textStartCreateCode.gameObject.SetActive(true);
 
 
-            // Key creation starts with all five sub-panels hidden.
-            contentCodeLinker1.SetActive(false);
+            // Key creation starts on the first sub-panel, with the other four hidden.
+            contentCodeLinker1.SetActive(true);
             contentCodeLinker2.SetActive(false);
             contentCodeLinker3.SetActive(false);
             contentCodeLinker4.SetActive(false);

@@ -62,6 +62,8 @@ public class CodeLinkerTests : SceneTest
 		module.OpenCodeLinker(1);
 		Assert.True(module.canvasGroupCodeLinkerStart.gameObject.activeSelf && module.textStartCreateCode.gameObject.activeSelf);
 		Assert.False(module.canvasGroupMainTouch.gameObject.activeSelf || module.textStartEnterCode.gameObject.activeSelf);
+		Assert.True(module.contentCodeLinker1.activeSelf);
+		Assert.False(module.contentCodeLinker2.activeSelf);
 		module.OpenCodeLinker(0);
 		Assert.True(module.textStartEnterCode.gameObject.activeSelf);
 		module.CloseCodeLinker();
