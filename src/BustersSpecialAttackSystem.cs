@@ -48,6 +48,7 @@ public class BustersSpecialAttackSystem : MonoBehaviour
 		effectNinjaStars.Play();
 		// The hitbox stays off 0.5 s to match the effect, then is on for 0.2 s until 0.7 s.
 		colliderNinjaStars.enabled = false;
+		CancelInvoke("EnableNinjaStarsHitbox");
 		Invoke("EnableNinjaStarsHitbox", 0.5f);
 		CancelInvoke("DisableNinjaStarsHitbox");
 		Invoke("DisableNinjaStarsHitbox", 0.7f);
@@ -79,6 +80,7 @@ public class BustersSpecialAttackSystem : MonoBehaviour
 	{
 		effectFireworks.Play();
 		colliderFireworks.enabled = false;
+		CancelInvoke("EnableFireworksHitbox");
 		Invoke("EnableFireworksHitbox", 0.5f);
 		CancelInvoke("DisableFireworksHitbox");
 		Invoke("DisableFireworksHitbox", 0.7f);

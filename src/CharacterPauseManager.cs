@@ -56,8 +56,9 @@ public class CharacterPauseManager : MonoBehaviour
         gameManager.audioPlayerMusic.Stop();
 
         // Time.timeScale is global and survives scene loads, so it must be reset here or the next
-        // scene starts frozen.
+        // scene starts frozen; so must the music pitch, as the candy's reset goes with the scene.
         Time.timeScale = 1;
+        gameManager.audioPlayerMusic.pitch = 1;
         gameManager.paused = false;
         gameManager.nextRoomToLoad = "Title";
         gameManager.newDefeats = 0;
