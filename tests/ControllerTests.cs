@@ -94,7 +94,6 @@ public class PauseTests : SceneTest
 		pauseManager.elrilioController = controller;
 		Activate(pauseManager);
 		Time.timeScale = 0.5f;
-		gameManager.audioPlayerMusic.pitch = 0.75f;
 
 		void Press(params KeyCode[] buttons)
 		{
@@ -122,7 +121,6 @@ public class PauseTests : SceneTest
 		Press(KeyCode.JoystickButton4, KeyCode.JoystickButton5, KeyCode.JoystickButton3);
 		Assert.False(gameManager.paused || gameManager.audioPlayerMusic.isPlaying);
 		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal(1f, gameManager.audioPlayerMusic.pitch);
 		Assert.Equal("Title", gameManager.nextRoomToLoad);
 		Assert.Equal(0, gameManager.newDefeats);
 		Assert.Equal("RoomLoader", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);

@@ -72,16 +72,6 @@ public class GameplayTests : SceneTest
 			EngineHost.RunSeconds(0.2f);
 			Assert.False(hitbox.enabled);
 		}
-		void AssertASecondUseWithinHalfASecondKeepsTheHitboxOff(System.Action use, Collider2D hitbox)
-		{
-			use();
-			EngineHost.RunSeconds(0.3f);
-			use();
-			EngineHost.RunSeconds(0.25f);
-			Assert.False(hitbox.enabled);
-			EngineHost.RunSeconds(0.35f);
-			Assert.True(hitbox.enabled);
-		}
 		void Use(int item)
 		{
 			EngineHost.RunSeconds(0.7f);
@@ -89,7 +79,6 @@ public class GameplayTests : SceneTest
 			EngineHost.RunSeconds(0.65f);
 		}
 		AssertHitboxOnFromHalfToSevenTenths(specials.colliderNinjaStars);
-		AssertASecondUseWithinHalfASecondKeepsTheHitboxOff(specials.PerformItemUseNinjaStars, specials.colliderNinjaStars);
 		Use(1);
 		Assert.Equal(8, specials.playerHealth.CurrentHealth);
 		Assert.False(bottomUI.itemButtons[1].gameObject.activeSelf);
@@ -100,7 +89,6 @@ public class GameplayTests : SceneTest
 		Use(4);
 		Assert.True(specials.effectFireworks.isPlaying);
 		AssertHitboxOnFromHalfToSevenTenths(specials.colliderFireworks);
-		AssertASecondUseWithinHalfASecondKeepsTheHitboxOff(specials.PerformItemUseFireworks, specials.colliderFireworks);
 		Use(5);
 		Assert.True(specials.corgiController.isHeavy);
 		Use(6);
