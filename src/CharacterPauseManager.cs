@@ -7,14 +7,14 @@ public class CharacterPauseManager : MonoBehaviour
 {
     private BustersGameManager gameManager;
     public ElrilioController elrilioController;
-    private float currentTime;
+    private float savedTimeScale;
 
 
 	// Use this for initialization
 	void Start ()
 	{
         gameManager = BustersGameManager.Instance;
-        currentTime = Time.timeScale;
+        savedTimeScale = Time.timeScale;
 	}
 	
 	// Update is called once per frame
@@ -24,13 +24,13 @@ public class CharacterPauseManager : MonoBehaviour
 	    {
             if (gameManager.paused)
             {
-                Time.timeScale = currentTime;
+                Time.timeScale = savedTimeScale;
                 gameManager.paused = false;
             }
-            else if (currentTime != 0)
+            else if (savedTimeScale != 0)
             {
                 // Save the running scale so that resuming restores it instead of assuming 1.
-                currentTime = Time.timeScale;
+                savedTimeScale = Time.timeScale;
                 Time.timeScale = 0;
                 gameManager.paused = true;
             }

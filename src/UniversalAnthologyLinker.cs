@@ -27,7 +27,7 @@ public class UniversalAnthologyLinker : MonoBehaviour
     public int[] nativeCypherInstructionA = new int[5]; //Values in this script if this copy of GH2020 is source
     public int[] nativeCypherInstructionB = new int[5];
     private string returnValueLetter;
-    private bool lcokInput;
+    private bool lockInput;
     public string[] alphabet = new string[27]; //for future use, in case different languages/alphabets are used in the future
     private int i;
     private int ii;
@@ -259,35 +259,35 @@ public class UniversalAnthologyLinker : MonoBehaviour
     /// that is not a single Latin letter, such as a digit or an empty string, returns 0. The
     /// callers treat 0 like a letter below L, so it takes the A-table shift.
     /// </summary>
-    private int GetAlphabetPlacement(string inputCode)
+    private int GetAlphabetPlacement(string inLetter)
     {
         int returnValue = 0;
-        if (inputCode.ToUpper() == "A") { returnValue = 1; }
-        if (inputCode.ToUpper() == "B") { returnValue = 2; }
-        if (inputCode.ToUpper() == "C") { returnValue = 3; }
-        if (inputCode.ToUpper() == "D") { returnValue = 4; }
-        if (inputCode.ToUpper() == "E") { returnValue = 5; }
-        if (inputCode.ToUpper() == "F") { returnValue = 6; }
-        if (inputCode.ToUpper() == "G") { returnValue = 7; }
-        if (inputCode.ToUpper() == "H") { returnValue = 8; }
-        if (inputCode.ToUpper() == "I") { returnValue = 9; }
-        if (inputCode.ToUpper() == "J") { returnValue = 10; }
-        if (inputCode.ToUpper() == "K") { returnValue = 11; }
-        if (inputCode.ToUpper() == "L") { returnValue = 12; }
-        if (inputCode.ToUpper() == "M") { returnValue = 13; }
-        if (inputCode.ToUpper() == "N") { returnValue = 14; }
-        if (inputCode.ToUpper() == "O") { returnValue = 15; }
-        if (inputCode.ToUpper() == "P") { returnValue = 16; }
-        if (inputCode.ToUpper() == "Q") { returnValue = 17; }
-        if (inputCode.ToUpper() == "R") { returnValue = 18; }
-        if (inputCode.ToUpper() == "S") { returnValue = 19; }
-        if (inputCode.ToUpper() == "T") { returnValue = 20; }
-        if (inputCode.ToUpper() == "U") { returnValue = 21; }
-        if (inputCode.ToUpper() == "V") { returnValue = 22; }
-        if (inputCode.ToUpper() == "W") { returnValue = 23; }
-        if (inputCode.ToUpper() == "X") { returnValue = 24; }
-        if (inputCode.ToUpper() == "Y") { returnValue = 25; }
-        if (inputCode.ToUpper() == "Z") { returnValue = 26; }
+        if (inLetter.ToUpper() == "A") { returnValue = 1; }
+        if (inLetter.ToUpper() == "B") { returnValue = 2; }
+        if (inLetter.ToUpper() == "C") { returnValue = 3; }
+        if (inLetter.ToUpper() == "D") { returnValue = 4; }
+        if (inLetter.ToUpper() == "E") { returnValue = 5; }
+        if (inLetter.ToUpper() == "F") { returnValue = 6; }
+        if (inLetter.ToUpper() == "G") { returnValue = 7; }
+        if (inLetter.ToUpper() == "H") { returnValue = 8; }
+        if (inLetter.ToUpper() == "I") { returnValue = 9; }
+        if (inLetter.ToUpper() == "J") { returnValue = 10; }
+        if (inLetter.ToUpper() == "K") { returnValue = 11; }
+        if (inLetter.ToUpper() == "L") { returnValue = 12; }
+        if (inLetter.ToUpper() == "M") { returnValue = 13; }
+        if (inLetter.ToUpper() == "N") { returnValue = 14; }
+        if (inLetter.ToUpper() == "O") { returnValue = 15; }
+        if (inLetter.ToUpper() == "P") { returnValue = 16; }
+        if (inLetter.ToUpper() == "Q") { returnValue = 17; }
+        if (inLetter.ToUpper() == "R") { returnValue = 18; }
+        if (inLetter.ToUpper() == "S") { returnValue = 19; }
+        if (inLetter.ToUpper() == "T") { returnValue = 20; }
+        if (inLetter.ToUpper() == "U") { returnValue = 21; }
+        if (inLetter.ToUpper() == "V") { returnValue = 22; }
+        if (inLetter.ToUpper() == "W") { returnValue = 23; }
+        if (inLetter.ToUpper() == "X") { returnValue = 24; }
+        if (inLetter.ToUpper() == "Y") { returnValue = 25; }
+        if (inLetter.ToUpper() == "Z") { returnValue = 26; }
         return returnValue;
     }
 
@@ -1296,11 +1296,11 @@ public class UniversalAnthologyLinker : MonoBehaviour
     }
 
     /// <summary>
-    /// Clears lcokInput so that input is accepted again.
+    /// Clears lockInput so that input is accepted again.
     /// </summary>
     public void ReleaseInputLock()
     {
-        lcokInput = false;
+        lockInput = false;
     }
 
     /// <summary>
