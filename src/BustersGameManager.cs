@@ -239,7 +239,7 @@ public class BustersGameManager : MonoBehaviour
 	private int i;
 
 	private Vector3 bufferedPosition;
-	private float returnFloat, bufferedX, bufferedY, bufferedDistance;
+	private float returnFloat, bufferedX, bufferedY;
 
 	/// <summary>
 	/// Despite the name, z is ignored: (0,0,5) to (3,4,0) gives 5.
@@ -249,9 +249,7 @@ public class BustersGameManager : MonoBehaviour
 
 		bufferedX = Mathf.Abs(pos1.x - pos2.x);
 		bufferedY = Mathf.Abs(pos1.y - pos2.y);
-		bufferedDistance = Mathf.Sqrt((bufferedX * bufferedX)  + (bufferedY * bufferedY));
-
-		return bufferedDistance;
+		return Mathf.Sqrt((bufferedX * bufferedX)  + (bufferedY * bufferedY));
 	}
 
 }

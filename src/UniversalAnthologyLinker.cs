@@ -26,7 +26,6 @@ public class UniversalAnthologyLinker : MonoBehaviour
     [Header("VALUES")]
     public int[] nativeCypherInstructionA = new int[5]; //Values in this script if this copy of GH2020 is source
     public int[] nativeCypherInstructionB = new int[5];
-    private string returnValueLetter;
     private bool lockInput;
     public string[] alphabet = new string[27]; //for future use, in case different languages/alphabets are used in the future
     private int i;
@@ -299,18 +298,13 @@ public class UniversalAnthologyLinker : MonoBehaviour
     /// </summary>
     private string GetShiftedLetter(string inLetter, int amountToShift)
     {
-        // This value is overwritten before it is returned.
-        returnValueLetter = "A";
-
         int readValue = GetAlphabetPlacement(inLetter);
         readValue += amountToShift;
         if (readValue > 26) { readValue -= 26; }
         if (readValue < 1) { readValue += 26; }
         // The lookup relies on alphabet[1..26] holding A..Z. Start fills that array, so this
         // method must not run before Start has finished.
-        returnValueLetter = alphabet[readValue];
-
-        return returnValueLetter;
+        return alphabet[readValue];
     }
 
     /// <summary>
@@ -1287,9 +1281,8 @@ public class UniversalAnthologyLinker : MonoBehaviour
         while (i < 5)
         {
             // The integer overload of Random.Range excludes its upper bound, so the index runs
-            // from 1 to 25 and never reaches 0. The float cast and rounding return that same
-            // integer.
-            ownUniqueCode += alphabet[Mathf.RoundToInt((float)UnityEngine.Random.Range(1, 26))];
+            // from 1 to 25 and never reaches 0.
+            ownUniqueCode += alphabet[UnityEngine.Random.Range(1, 26)];
             i++;
         }
         gameManager.saveDataCurrent.ownLinkCode = ownUniqueCode;

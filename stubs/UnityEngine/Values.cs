@@ -85,7 +85,6 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
