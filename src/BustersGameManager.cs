@@ -159,7 +159,7 @@ public class BustersGameManager : MonoBehaviour
 	/// All four components are zero, so this is not the identity rotation and should not be
 	/// assigned as one.
 	/// </summary>
-	public Vector3 vector3Zero = new Vector3(0.0f, 0.0f, 0.0f);
+	public Vector3 vector3Zero = Vector3.zero;
 	public Quaternion quaternionZero = new Quaternion(0.0f, 0.0f, 0.0f, 0.0f);
 
 	private RaycastHit nullRaycastHit;

@@ -115,7 +115,7 @@ public class CodeLinkerTests : SceneTest
 
 		Assert.Equal("The title which created the Key Code is not compatible.", EnterKeyCode(module, "LBQOW"));
 		Assert.StartsWith("The entered code is not valid", EnterKeyCode(module, "VWXYZ"));
-		Assert.Equal(new[] { 1, 4, 27 }, Enumerable.Range(0, 34).Where(id => gameManager.saveDataCurrent.codeLinkContentUnlocked[id]));
+		Assert.Equal(new[] { 1, 4, 27 }, Enumerable.Range(0, gameManager.saveDataCurrent.codeLinkContentUnlocked.Length).Where(id => gameManager.saveDataCurrent.codeLinkContentUnlocked[id]));
 	}
 
 	[Fact]

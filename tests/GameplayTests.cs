@@ -304,7 +304,7 @@ public class GameplayTests : SceneTest
 		RaycastHit hit = gameManager.GetNearestRaycastHitOptimized(origin, right, 10f, 1);
 		Assert.Same(near3D, hit.collider.gameObject);
 		Assert.Null(gameManager.GetNearestRaycastHitOptimized(origin, new Vector3(0f, 1f, 0f), 10f, 1).collider);
-		RaycastHit2D hit2D = gameManager.GetNearestRaycastHitOptimized2D(new Vector3(0f, 0f, 0f), right, 10f, 1, new Color(1f, 0f, 0f, 1f));
+		RaycastHit2D hit2D = gameManager.GetNearestRaycastHitOptimized2D(Vector3.zero, right, 10f, 1, new Color(1f, 0f, 0f, 1f));
 		Assert.Same(near2D, hit2D.collider.gameObject);
 		Assert.Null(gameManager.GetNearestRaycastHitOptimized2D(origin, right, 1f, 1, new Color()).collider);
 

@@ -75,7 +75,7 @@ public abstract class SceneTest : IDisposable
 		BustersGameManager gameManager = Make<BustersGameManager>();
 		gameManager.audioPlayerMusic = gameManager.gameObject.AddComponent<AudioSource>();
 		gameManager.soundEffects = new AudioSource[4];
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < gameManager.soundEffects.Length; i++)
 		{
 			gameManager.soundEffects[i] = gameManager.gameObject.AddComponent<AudioSource>();
 		}
